@@ -45,10 +45,10 @@ public static class Engine
         var origin = Make("OriginController").AddComponent<OriginController>();
         for (int i = 1; i <= 14; i++)
         {
-            typeof(OriginController).GetField("ground_" + i + "_Prefab").SetValue(origin, Ground(new GameObject("Ground_" + i)));
+            typeof(OriginController).GetField("ground_" + i + "_Prefab").SetValue(origin, Ground(new GameObject("Ground_" + i), (OriginType)(i - 1)));
         }
         origin.circlePrefab = new GameObject("Circle");
-        Ground(Make("Ground")).transform.position = new Vector3(0, -2.5f, -2);
+        Ground(Make("Ground"), OriginType.ground_1).transform.position = new Vector3(0, -2.5f, -2);
         Make("DeadGround", Tag.deadGround).AddComponent<DeadGroundController>();
 
         var number = Textures("0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10");
@@ -67,11 +67,11 @@ public static class Engine
         return o;
     }
 
-    static GameObject Ground(GameObject ground)
+    static GameObject Ground(GameObject ground, OriginType type)
     {
         ground.tag = Tag.ground;
         ground.AddComponent<GroundStand>();
-        ground.AddComponent<GroundDisapper>();
+        ground.AddComponent<GroundDisapper>().originType = type;
         return ground;
     }
 

@@ -6,10 +6,15 @@ using UnityEngine;
 /// </summary>
 public class GroundDisapper : MonoBehaviour {
 
+    //type of this "Ground", set on each prefab
+    public OriginType originType;
+
     void GroundDis()
     {
         //hiden "Ground"
         gameObject.SetActive(false);
+        //let OriginController reuse it
+        OriginController.instance.AddHiden(originType, gameObject);
     }
 
     void GroundCreate()

@@ -157,4 +157,18 @@ public class GameTests
         Assert.Equal(new Vector3(18, -2.5f, -2), piece.transform.position);
         Assert.NotNull(piece.GetComponent<GroundDisapper>());
     }
+
+    [Fact]
+    public void GroundDis_ReturnsThePieceToThePool()
+    {
+        var ground = GameObject.Find("Ground");
+        ground.transform.rotation = new Quaternion(0, 0, 1, 0);
+        Run("send Ground GroundDis");
+        var position = new Vector3(18, -2.5f, -2);
+        Assert.Same(ground, OriginController.instance.newOrigin(OriginType.ground_1, position));
+        Assert.True(ground.activeSelf);
+        Assert.Equal(position, ground.transform.position);
+        Assert.Equal(Quaternion.identity, ground.transform.rotation);
+        Assert.Equal("Ground_1(Clone)", OriginController.instance.newOrigin(OriginType.ground_1, position).name);
+    }
 }
