@@ -19,19 +19,19 @@ public class GroundStand : MonoBehaviour {
     {
         if (collision.gameObject.tag == Tag.player)
         {
+            player.GetComponent<PlayTextureController>().standGrounds++;
             player.GetComponent<PlayTextureController>().isStand = true;            
         }
     }
 
     /// <summary>
-    /// Clears the flag on leaving contact. With two grounds touching at once, leaving one clears it
-    /// even while the other still holds the player.
+    /// Clears the flag on leaving contact, unless another ground still holds the player.
     /// </summary>
     void OnCollisionExit2D(Collision2D collision)
     {
         if (collision.gameObject.tag == Tag.player)
         {
-            player.GetComponent<PlayTextureController>().isStand = false;            
+            player.GetComponent<PlayTextureController>().isStand = --player.GetComponent<PlayTextureController>().standGrounds > 0;
         }
     }
 }

@@ -15,6 +15,9 @@ public class PlayTextureController : MonoBehaviour {
 
     public bool isStand;
 
+    //grounds the player touches now
+    public int standGrounds;
+
     bool isDisapper;
 
     Sprite sprite;

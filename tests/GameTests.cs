@@ -142,7 +142,12 @@ public class GameTests
         Assert.Equal("False", Shown("isStand"));
         Run("hit Ground");
         Assert.Equal("True", Shown("isStand"));
+        var next = OriginController.instance.newOrigin(OriginType.ground_2, new Vector3(18, -2.5f, -2));
+        Run("frames 1");
+        Run("hit " + next.name);
         Run("leave Ground");
+        Assert.Equal("True", Shown("isStand"));
+        Run("leave " + next.name);
         Assert.Equal("False", Shown("isStand"));
     }
 
