@@ -53,6 +53,8 @@ public class PlayTextureController : MonoBehaviour {
 
             if (textureTime > 25)
             {
+                //release the last "Sprite"
+                Destroy(sprite);
                 //create "Sprite"
                 sprite = Sprite.Create(playerRun[i], new Rect(0, 0, playerRun[i].width, playerRun[i].height),
                    new Vector2(0.5f, 0.5f));
@@ -75,6 +77,8 @@ public class PlayTextureController : MonoBehaviour {
 
                 if (textureTime > 25)
                 {
+                    //release the last "Sprite"
+                    Destroy(sprite);
                     //create "Sprite"
                     sprite = Sprite.Create(playerDead[i], new Rect(0, 0, playerDead[i].width, playerDead[i].height),
                         new Vector2(0.5f, 0.5f));

@@ -94,6 +94,9 @@ public class ShowBestTime : MonoBehaviour {
     void ShowTexture(int num)
     {
         // number needs 11 textures, 0..9 plus index 10 for any value outside that range.
+        //a new sprite only when the digit changes
+        if (s != null && this.num == num) return;
+        this.num = num;
         switch (num)
         {
             case 0:

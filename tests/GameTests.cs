@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 //the engine stand-in keeps static state
@@ -101,6 +102,9 @@ public class GameTests
         PlayerPrefs.SetFloat("MaxTime", 123.45f);
         Run("frames 1");
         Assert.Equal("12345", Shown("best"));
+        var sprite = Script<Image>(Tag.unit).sprite;
+        Run("frames 1");
+        Assert.Same(sprite, Script<Image>(Tag.unit).sprite);
         PlayerPrefs.SetFloat("MaxTime", 5f);
         Run("send GameUIController ReStartGame");
         Assert.Equal("__500", Shown("best"));

@@ -26,6 +26,9 @@ namespace UnityEngine
             GameObject.scene.Add(clone);
             return clone;
         }
+
+        //no native memory to release in the stand-in
+        public static void Destroy(Object obj) { }
     }
 
     public class GameObject : Object
