@@ -169,8 +169,8 @@ public class ShowBestTime : MonoBehaviour {
 
     void Update()
     {
-        //change float to int
-        bestPoint = (int)(PlayerPrefs.GetFloat("MaxTime") * 100);
+        //change float to int, rounded as the timer shows it
+        bestPoint = (int)(PlayerPrefs.GetFloat("MaxTime") * 100 + 0.5f);
         // Runs every frame, so a new best time shows without reloading the scene.
         ShowPointTexuture();
     }
