@@ -24,19 +24,19 @@ public class ShowBestTime : MonoBehaviour {
     {
         switch (tag)
         {
-            case "Unit":
+            case Tag.unit:
                 CheckUnit();
                 break;
-            case "Decade":
+            case Tag.decade:
                 CheckDecade();
                 break;
-            case "Hundreds":
+            case Tag.hundreds:
                 CheckHundreds();
                 break;
-            case "Kilo":
+            case Tag.kilo:
                 CheckKilo();
                 break;
-            case "Myriabit":
+            case Tag.myriabit:
                 CheckMyriabit();
                 break;
         }
