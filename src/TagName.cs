@@ -13,8 +13,8 @@ public class Tag {
 }
 
 /// <summary>
-/// Order matches the switches in OriginController and GroundDisapper, which go by name, so
-/// reordering is safe but each entry needs mapping in both.
+/// Each entry needs mapping in the switches of OriginController and GroundDisapper. Ground
+/// prefabs store their originType by number, so entries keep their order.
 /// </summary>
 public enum OriginType
 {
